@@ -8,9 +8,6 @@ public class MonkeyCollision : MonoBehaviour
         if (col.gameObject.tag == "simple-key-gold") {
             Destroy(col.gameObject);
         }
-    }
-
-   void OnCollisionEnter(Collision col) {
         // Reaching the open door loads the Game Over scene.
         if (col.gameObject.name == "open-wood-door") {
             SceneManager.LoadScene("Game Over");
