@@ -75,7 +75,7 @@ public static class Program
             }
     }
 
-    public static string Show() => string.Join("\n", Cells().Chunk(7).Select(row => string.Concat(row.Select(c =>
+    public static string Show() => string.Join("\n", Cells().Chunk(Level[0].Length).Select(row => string.Concat(row.Select(c =>
         map.GetTile<Tile>(c.cell) != null ? c.mark : At(c.cell).LastOrDefault()?.name[0] ?? '.'))));
 
     static (Vector3Int cell, char mark)[] Cells() =>
