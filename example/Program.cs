@@ -62,6 +62,7 @@ public static class Program
 
     public static void Frame() {
         Send("Update");
+        Input.Before = Input.Held;
         var monkey = GameObject.Find("Monkey");
         var from = monkey.transform.position;
         Send("FixedUpdate");

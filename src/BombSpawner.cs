@@ -10,7 +10,7 @@ public class BombSpawner : MonoBehaviour
     public GameObject BombPrefab;
     public Rigidbody2D Monkey;
     private void Update() {
-        if (Input.GetKey(KeyCode.Space)) {
+        if (Input.GetKeyDown(KeyCode.Space)) {
             Vector2 characterPosition = Monkey.position;
             Vector3Int cellPosition = Tile.WorldToCell(characterPosition);
             Vector3 flooredWorldPosition = Tile.GetCellCenterWorld(cellPosition);

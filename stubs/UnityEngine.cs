@@ -22,10 +22,10 @@ namespace UnityEngine
     public enum KeyCode { Space, A, D, S, W }
     public static class Input
     {
-        public static HashSet<KeyCode> Held = new();
-        public static bool GetKey(KeyCode key) => Held.Contains(key);
+        public static HashSet<KeyCode> Held = new(), Before = new();
+        public static bool GetKeyDown(KeyCode key) => Held.Except(Before).Contains(key);
         public static float GetAxisRaw(string axis) => axis == "Horizontal" ? Axis(KeyCode.D, KeyCode.A) : Axis(KeyCode.W, KeyCode.S);
-        static float Axis(KeyCode plus, KeyCode minus) => (GetKey(plus) ? 1 : 0) - (GetKey(minus) ? 1 : 0);
+        static float Axis(KeyCode plus, KeyCode minus) => (Held.Contains(plus) ? 1 : 0) - (Held.Contains(minus) ? 1 : 0);
     }
     public static class Time { public const float deltaTime = 0.02f, fixedDeltaTime = 0.02f; }
     public static class Random { public static int Range(int min, int max) => System.Random.Shared.Next(min, max); }
@@ -79,8 +79,8 @@ namespace UnityEngine
     public class Transform { public Vector3 position; }
     public class Rigidbody2D : Component
     {
-        public Vector2 position { get => transform.position; set => transform.position = value; }
-        public void MovePosition(Vector2 position) => this.position = position;
+        public Vector2 position => transform.position;
+        public void MovePosition(Vector2 position) => transform.position = position;
     }
     public class Animator : Component { public void Play(string stateName) { } }
     public class Collision2D

@@ -34,9 +34,9 @@ public class GameTests
     [Fact]
     public void BombBreaksTilesInReach() {
         Program.Choose("Start");
-        Hold(1, KeyCode.Space);
+        Hold(2, KeyCode.Space);
         Assert.Equal(new Vector3(0.5f, 0.5f, 0), Get("Bomb(Clone)").position);
-        Assert.Equal("#######\n#+#EEE#\n#+.E+.#\n#######", Hold(101));
+        Assert.Equal("#######\n#+#EEE#\n#+.E+.#\n#######", Hold(100));
         Assert.Null(GameObject.Find("Bomb(Clone)"));
     }
 
