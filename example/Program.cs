@@ -27,7 +27,7 @@ public static class Program
 
     public static void Choose(string button) {
         var bomb = new GameObject("Bomb");
-        bomb.AddComponent<Booomb>();
+        bomb.AddComponent<Bomb>();
         var key = new GameObject("Key") { tag = "simple-key-gold" };
         key.AddComponent<Key>();
         var explosion = new GameObject("Explosion");

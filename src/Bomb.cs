@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class Booomb : MonoBehaviour
+public class Bomb : MonoBehaviour
 {
     public float Countdown = 2f;
 
