@@ -19,10 +19,10 @@ public class SpawnKey : MonoBehaviour
     private Vector3 RandomBrownCell() {
         // The integer overload excludes the maximum, giving -6 to 5.
         Vector2 worldPos = new Vector2(Random.Range(-6, 6), Random.Range(-6, 6));
-        Vector3Int spawnout = Tile.WorldToCell(worldPos);
+        Vector3Int cell = Tile.WorldToCell(worldPos);
 
-        if (Tile.GetTile<Tile>(spawnout) == DestructableTile) {
-            return Tile.GetCellCenterWorld(spawnout);
+        if (Tile.GetTile<Tile>(cell) == DestructableTile) {
+            return Tile.GetCellCenterWorld(cell);
         }
         return RandomBrownCell();
     }
